@@ -1,0 +1,8 @@
+using System;
+
+namespace rodata
+{
+    public class GuiTreePosition
+    {
+    }
+}

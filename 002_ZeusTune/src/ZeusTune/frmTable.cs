@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using rodata;
 using SourceGrid;
+using WPFChart3D;
 
 namespace ZeusTune {
     /// <summary> A table's window: its values in a grid under their axis labels, and their chart </summary>
@@ -14,6 +15,7 @@ namespace ZeusTune {
         private TableInfo _table;
         private Array _xAxis;
         private PictureBox _chart2D;
+        private Chart3D _chart3D;
 
         /// <summary> Constructor </summary>
         /// <param name="table"> The table, whose Data the grid edits in place </param>
@@ -31,6 +33,8 @@ namespace ZeusTune {
                 _chart2D = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom };
                 Controls.Add(_chart2D);
                 refresh2DChart();
+            } else if (ChartDimensions == 3) {
+                refresh3DChart();
             }
 
             ArrayGrid grid = new ArrayGrid { Dock = DockStyle.Top };
@@ -82,6 +86,8 @@ namespace ZeusTune {
 
         /// <summary> Draws the map's values as a 3D surface </summary>
         public void refresh3DChart() {
+            // Made here, not in the constructor, so that Mono, which has no WPF, still opens curves
+            (_chart3D = _chart3D ?? new Chart3D(this)).Refresh(_table.Data);
         }
     }
 }

@@ -14,13 +14,11 @@ namespace ZeusTune {
    /// <summary> Custom controller to redraw customized chart views </summary>
    public class ValueChangedEvent : ControllerBase {
       // Private data members
-      private Object _thisForm;
+      private frmTable _thisForm;
 
       /// <summary> Constructor </summary>
       /// <param name="thisForm"> This form, to use /w objects by reference </param>
-      public ValueChangedEvent(Object thisForm) {
-         // Kept as Object but cast to frmTable on every change, so it must be a frmTable or the
-         // cast throws.
+      public ValueChangedEvent(frmTable thisForm) {
          _thisForm = thisForm;
       }
 
@@ -31,12 +29,12 @@ namespace ZeusTune {
          base.OnValueChanged(sender, e);
 
          // Redraw the chart based upon the Y axis dimensions
-         if (((frmTable)_thisForm).ChartDimensions == 3) {
+         if (_thisForm.ChartDimensions == 3) {
             // Update the chart with new values
-            ((frmTable)_thisForm).refresh3DChart();
-         } else if (((frmTable)_thisForm).ChartDimensions == 2) {
+            _thisForm.refresh3DChart();
+         } else if (_thisForm.ChartDimensions == 2) {
             // Update the chart with new values
-            ((frmTable)_thisForm).refresh2DChart();
+            _thisForm.refresh2DChart();
          }
       }
    }

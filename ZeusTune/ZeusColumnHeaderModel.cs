@@ -36,8 +36,8 @@ namespace ZeusTune {
         /// <summary> Return the the value from our array </summary>
         public virtual object GetValue(CellContext cellContext) {
             return mXAxis.GetValue(
-                  (int)0,
-                  (int)(cellContext.Position.Column - cellContext.Grid.FixedColumns));
+                  0,
+                  cellContext.Position.Column - cellContext.Grid.FixedColumns);
         }
 
         /// <summary /> 

@@ -38,8 +38,8 @@ namespace ZeusTune {
         public virtual object GetValue(CellContext cellContext) {
             // Return our value
             return mYAxis.GetValue(
-                  (int)0,
-                  (int)(cellContext.Position.Row - cellContext.Grid.FixedRows));
+                  0,
+                  cellContext.Position.Row - cellContext.Grid.FixedRows);
         }
 
         /// <summary /> 
